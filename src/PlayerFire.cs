@@ -462,10 +462,8 @@ public class PlayerFire : MonoBehaviour {
                 loadDisplayAd();
                 isDeathAds = false;
             }
-            // The best score is saved only when the current score beats the value held in
-            // bestScore. That field starts at 0 and is never read back from PlayerPrefs here, so
-            // any score above 0 overwrites the stored best.
-            if((score > bestScore))
+            // The best score is saved only when the current score beats the saved best.
+            if((score > PlayerPrefs.GetInt("bestScore")))
             {
                 bestScore = score;
                 PlayerPrefs.SetInt("bestScore",bestScore);

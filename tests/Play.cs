@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -13,6 +14,12 @@ static class Play {
 	}
 
 	internal static string Then(params string[] commands) { return string.Concat(commands.Select(Host.Run)); }
+
+	/// <summary>How many times the printed events say that event happened.</summary>
+	internal static int Times(string shown, string happened) {
+		return Regex.Matches(shown, @"\* " + Regex.Escape(happened) + @"(?: \(x(\d+)\))?\n")
+			.Sum(m => m.Groups[1].Success ? int.Parse(m.Groups[1].Value) : 1);
+	}
 
 	/// <summary>Single shots with the fire key, each after the last one's animation.</summary>
 	internal static string[] Shots(int count) {
