@@ -264,11 +264,11 @@ static class Scenes {
 		Solid(Obj("ConcreteWall", null, z: 70, tag: "Concrete"), 3);
 
 		GameObject turret = Obj("Turret", null, 8, 0, 30);
-		turret.transform.rotation = Quaternion.Euler(270, 0, 0);
+		turret.transform.rotation = Quaternion.Euler(270, Quaternion.LookRotation(turret.transform.position - player.transform.position).eulerAngles.y, 0);
 		Solid(turret, 1);
 		MiniTankAI tank = Add<MiniTankAI>(turret);
 		tank.bullet = shell.transform;
-		tank.bulletPosition = Obj("TurretMuzzle", turret.transform, 8, 0, 28.5f).transform;
+		tank.bulletPosition = Obj("TurretMuzzle", turret.transform, 7.6f, 0, 28.6f).transform;
 		tank.attackDist = 60;
 		tank.playerForDist = player.transform;
 		tank.SPlayerRotation = player.GetComponent<PlayerRotation>();

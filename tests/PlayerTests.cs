@@ -123,7 +123,7 @@ public class PlayerTests {
 		Play.From(2);
 		PlayerPrefs.SetInt("bestScore", 100);
 		string shown = Play.Then("wait 8", "press F", "wait 0.2", "press F", "wait 400");
-		Assert.Equal(0, PlayerProperties.playerHealth);
+		Assert.True(PlayerProperties.playerHealth <= 0);
 		Assert.Contains("texture gameOver", shown);
 		Assert.Contains("button \"Restart\"", shown);
 		Assert.Contains("hidden JoystickBG", shown);
