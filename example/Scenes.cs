@@ -187,7 +187,7 @@ static class Scenes {
 
 	/// <summary>
 	/// Level 1: the helicopter intro (HeliInvoke), then the player and the soldiers; on the line of
-	/// view: soldiers, a drum, the enemies' helicopter ("thunder") and a metal wall.
+	/// view: soldiers, a drum, the enemies' helicopter ("thunder") and a hill.
 	/// </summary>
 	static void Level1() {
 		Props();
@@ -202,7 +202,7 @@ static class Scenes {
 		Soldier("Soldier2", collection.transform, 48, "StaticEnemyGun", 16, player);
 		GameObject enemyHeli = Obj("EnemyHeli", null, z: 60, tag: "thunder");
 		Solid(enemyHeli, 2);
-		Solid(Obj("MetalWall", null, z: 80, tag: "Metal"), 3);
+		Solid(Obj("Hill", null, z: 80, tag: "Plane"), 3);
 		GameObject camp = Obj("EnemiesCamp");
 		Obj("Tent", camp.transform, -10, 0, 70);
 
@@ -240,8 +240,9 @@ static class Scenes {
 
 	/// <summary>
 	/// Level 2: the camp's soldiers, a turret beside the line of view, four enemies, the extraction
-	/// helicopter (HeliControllerLevel2); on the line: soldiers, a container, the sniper, the lying
-	/// sniper, the patrol, the guard, a drum, a tank and a concrete wall.
+	/// helicopter (HeliControllerLevel2), which hovers on the line until it leaves; on the line:
+	/// soldiers, a container, the sniper, the lying sniper, the patrol, the guard, a drum, a tank and
+	/// a concrete wall.
 	/// </summary>
 	static void Level2() {
 		Props();
@@ -276,6 +277,8 @@ static class Scenes {
 
 		GameObject controller = Obj("HeliController");
 		GameObject heli = Heli("Heli", -30, 30, 80);
+		heli.tag = "Metal";
+		Solid(heli, 2);
 		GameObject enemyHeli = Heli("EnemyHeliParent", 10, 20, 60);
 		HeliControllerLevel2 extraction = Add<HeliControllerLevel2>(controller);
 		extraction.heli = heli;
@@ -283,7 +286,7 @@ static class Scenes {
 		extraction.EnemiesHeli = enemyHeli;
 		extraction.EnemiesCamp = camp;
 		extraction.heliai = Add<HeliAI>(heli);
-		extraction.heliai.target = Obj("HeliTarget", null, 0, 20, 40).transform;
+		extraction.heliai.target = Obj("HeliTarget", null, 0, 5, 16).transform;
 		extraction.heliai.verticalDistance = 5;
 		extraction.heliai.maxMovementSpeed = 10;
 		extraction.helreturn = Add<HeliAIReturn>(heli);

@@ -56,9 +56,9 @@ public class HelicopterTests {
 		GameObject heli = GameObject.Find("Heli");
 		Assert.True(heli.GetComponent<HeliAI>().enabled);
 		Assert.False(heli.GetComponent<HeliAIReturn>().enabled);
-		float before = Vector3.Distance(heli.transform.position, new Vector3(0, 15, 40));
+		float before = Vector3.Distance(heli.transform.position, new Vector3(0, 0, 16));
 		Host.Run("wait 1");
-		Assert.True(Vector3.Distance(heli.transform.position, new Vector3(0, 15, 40)) < before);
+		Assert.True(Vector3.Distance(heli.transform.position, new Vector3(0, 0, 16)) < before);
 		Assert.Contains("shown EnemyHeliParent", Host.Run("wait 11.5"));
 		Assert.False(heli.GetComponent<HeliAI>().enabled);
 		Assert.True(heli.GetComponent<HeliAIReturn>().enabled);

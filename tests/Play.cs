@@ -32,7 +32,10 @@ static class Play {
 	/// <summary>Level 2's camp: its two soldiers, as they come within range.</summary>
 	internal static readonly string[] ClearCamp = new[] { "wait 8" }.Concat(Shots(4)).Concat(new[] { "wait 6.5" }).ToArray();
 
+	/// <summary>Level 2's camp, then until the extraction helicopter has left the line.</summary>
+	internal static readonly string[] ClearCampAndWaitForHelicopter = ClearCamp.Concat(new[] { "wait 11" }).ToArray();
+
 	/// <summary>Level 2: the camp, the container (with a rocket) and the four enemies behind it.</summary>
-	internal static readonly string[] ClearLevel2 = ClearCamp.Concat(new[] { "click 100 340", "press F", "wait 1", "click 100 450", "wait 0.2" })
+	internal static readonly string[] ClearLevel2 = ClearCampAndWaitForHelicopter.Concat(new[] { "click 100 340", "press F", "wait 1", "click 100 450", "wait 0.2" })
 		.Concat(Shots(4)).Concat(new[] { "wait 2.5" }).Concat(Shots(4)).Concat(new[] { "wait 4" }).ToArray();
 }

@@ -70,13 +70,21 @@ public class PlayerTests {
 	}
 
 	[Fact]
-	public void RocketsOnMetalDrumAndTank() {
-		Play.From(1, Play.ClearLevel1);
-		string shown = Play.Then("press F", "wait 1.5");
+	public void GunOnDirtAndMetalRocketsOnMetalDrumAndTank() {
+		string shown = Play.From(1, Play.ClearLevel1);
+		Assert.Contains("centre of view: Hill (Plane)", shown);
+		shown = Play.Then("click 100 450", "wait 0.2", "press F");
+		Assert.Contains("print Plane", shown);
+		Assert.Contains("created Effect(Clone)", shown);
+		Play.From(2, Play.ClearCamp);
+		shown = Play.Then("wait 4", "press F");
+		Assert.Contains("centre of view: Heli (Metal)", shown);
+		Assert.Contains("sound metalSound", shown);
+		shown = Play.Then("click 100 340", "press F", "wait 1.5");
 		Assert.Contains("created Effect(Clone) (x3)", shown);
 		Assert.Contains("sound explosionSound", shown);
 		Play.From(2, Play.ClearLevel2);
-		Play.Then("click 100 340", "wait 1");
+		Play.Then("click 100 340", "wait 3");
 		shown = Play.Then("press F", "wait 1");
 		Assert.Contains("hidden Drum", shown);
 		Assert.Contains("centre of view: Tank", shown);
@@ -85,14 +93,14 @@ public class PlayerTests {
 
 	[Fact]
 	public void RocketShellHidesContainerWithExplosionOnlyWhileSoundIsOn() {
-		string shown = Play.From(2, Play.ClearCamp);
-		shown = Play.Then("click 100 340", "press F", "wait 1");
+		Play.From(2, Play.ClearCampAndWaitForHelicopter);
+		string shown = Play.Then("click 100 340", "press F", "wait 1");
 		Assert.Contains("hidden Container", shown);
 		Assert.Contains("hidden Rocket(Clone)", shown);
 		Assert.Contains("created Effect(Clone)", shown);
 		Assert.Contains("sound explosionSound", shown);
 		Play.From(5, "click 80 150", "click 600 170");
-		Play.Then(Play.ClearCamp);
+		Play.Then(Play.ClearCampAndWaitForHelicopter);
 		shown = Play.Then("click 100 340", "press F", "wait 1");
 		Assert.Contains("hidden Container", shown);
 		Assert.DoesNotContain("explosionSound", shown);
