@@ -24,7 +24,6 @@ public struct Vector3 {
 
 public struct Vector2 {
 	public float x, y;
-	public Vector2(float x, float y) { this.x = x; this.y = y; }
 }
 
 public struct Quaternion {
