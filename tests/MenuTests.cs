@@ -57,13 +57,13 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void MenuTogglesMoreAppsOffAndroidAndQuitDialog() {
+	public void MenuTogglesSoundMoreAppsOpensStoreSearchAndQuitDialog() {
 		Play.From(5);
 		Assert.Contains("listener volume 0", Host.Run("click 260 150"));
 		Assert.Contains("button \"Sound_Off_Btn\"", Host.Run("click 80 150"));
 		string shown = Play.From(5, "click 260 600");
 		Assert.Contains("sound buttonClick", shown);
-		Assert.DoesNotContain("url opened", shown);
+		Assert.Contains("url opened https://play.google.com/store/search?q=drasadex&c=apps", shown);
 		Assert.Contains("sound buttonClick", Host.Run("click 80 600"));
 		Assert.Contains("texture texQuit", Host.Run("press Escape"));
 		Assert.Contains("button \"Share_Btn\"", Host.Run("click 800 450"));

@@ -93,12 +93,12 @@ public static class PlayerPrefs {
 	}
 }
 
-public enum RuntimePlatform { LinuxPlayer, Android }
+public enum RuntimePlatform { Android }
 
 public static class Application {
 	internal static int pendingLevel = -1;
 	public static int loadedLevel { get; internal set; }
-	public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+	public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 	/// <summary>At the end of the frame the scene's objects go and the scene at that build index is built.</summary>
 	public static void LoadLevel(int index) { pendingLevel = index; }
 	public static void Quit() { Engine.quit = true; Engine.Event("quit"); }
