@@ -33,24 +33,25 @@ public static class Host {
 	public static string Run(string line) {
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		KeyCode key = KeyCode.None;
-		if (w.Length == 3 && w[0] == "click") {
-			var at = new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0);
+		float x, y, s = 0;
+		if (w.Length == 3 && w[0] == "click" && float.TryParse(w[1], out x) && float.TryParse(w[2], out y)) {
+			var at = new Vector3(x, y, 0);
 			Engine.click = at;
 			Input.mousePosition = new Vector3(at.x, Screen.height - at.y, 0);
 			Input.mouseHeld = true;
 			return Frames(2);
 		}
-		if (w.Length >= 2 && (w[0] == "press" || w[0] == "hold") && Enum.TryParse(w[1], true, out key) && key != KeyCode.None) {
+		if (w.Length >= 2 && (w[0] == "press" || w[0] == "hold") && Enum.TryParse(w[1], true, out key) && key != KeyCode.None && (w.Length == 2 || float.TryParse(w[2], out s))) {
 			Input.down.Add(key);
 			Input.held.Add(key);
-			return w[0] == "hold" && w.Length == 3 ? Frames(Count(w[2]), Count(w[2])) : Frames(2, 1);
+			return w[0] == "hold" && w.Length == 3 ? Frames(Count(s), Count(s)) : Frames(2, 1);
 		}
-		if (w.Length == 2 && w[0] == "wait") return Frames(Count(w[1]));
+		if (w.Length == 2 && w[0] == "wait" && float.TryParse(w[1], out s)) return Frames(Count(s));
 		if (w.Length == 2 && w[0] == "where") return Where(w[1]);
 		return "commands: click X Y | press KEY | hold KEY SECONDS | wait SECONDS | where NAME (keys: Escape, F)\n";
 	}
 
-	static int Count(string seconds) { return Math.Max(1, (int)Math.Round(float.Parse(seconds) / Engine.step)); }
+	static int Count(float seconds) { return Math.Max(1, (int)Math.Round(seconds / Engine.step)); }
 
 	static string Frames(int count, int held = 0) {
 		int loads = Engine.loads;
