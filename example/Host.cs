@@ -35,9 +35,8 @@ public static class Host {
 		KeyCode key = KeyCode.None;
 		float x, y, s = 0;
 		if (w.Length == 3 && w[0] == "click" && float.TryParse(w[1], out x) && float.TryParse(w[2], out y)) {
-			var at = new Vector3(x, y, 0);
-			Engine.click = at;
-			Input.mousePosition = new Vector3(at.x, Screen.height - at.y, 0);
+			Engine.click = new Vector3(x, y, 0);
+			Input.mousePosition = new Vector3(x, Screen.height - y, 0);
 			Input.mouseHeld = true;
 			return Frames(2);
 		}
