@@ -65,7 +65,8 @@ static class Scenes {
 		menu.texMenu = Tex("texMenu");
 		menu.buttonClick = Sound("buttonClick");
 		menu.mySkin = Skin("button");
-		menu.MenuAudio = o;
+		menu.MenuAudio = Obj("MenuMusic");
+		Add<AudioSource>(menu.MenuAudio).clip = Sound("menuMusic");
 	}
 
 	static void LevelSelection() {
@@ -143,15 +144,18 @@ static class Scenes {
 		return p;
 	}
 
-	/// <summary>An enemy body that the player's hits and rockets can kill.</summary>
+	/// <summary>
+	/// An enemy body that the player's hits and rockets can kill; each death clip, at the speed
+	/// PlayerFire gives it, lasts until the body is removed.
+	/// </summary>
 	static GameObject Enemy(string name, Transform parent, float z, string tag) {
 		GameObject e = Obj(name, parent, z: z, tag: tag);
 		e.transform.rotation = Quaternion.Euler(0, 180, 0);
 		Solid(e, 0.6f, true);
 		Add<Rigidbody>(e);
 		Add<AudioSource>(e);
-		Clips(e, ("walk", 1), ("attack", 1), ("idle", 1), ("Daying_on_back", 1), ("Daying_on_belt", 1),
-			("MG_Die_on_back", 1), ("MG_Die_on_belt", 1), ("Daying_lying", 1));
+		Clips(e, ("walk", 1), ("attack", 1), ("idle", 1), ("Daying_on_back", 1.2f), ("Daying_on_belt", 1.5f),
+			("MG_Die_on_back", 1.2f), ("MG_Die_on_belt", 2.9f), ("Daying_lying", 0.5f));
 		return e;
 	}
 
@@ -212,7 +216,7 @@ static class Scenes {
 		ai.verticalDistance = 5;
 		ai.maxMovementSpeed = 8;
 		HeliAI1 ai1 = Add<HeliAI1>(heli);
-		ai1.target = Obj("HeliTarget2", null, 20, 25, 60).transform;
+		ai1.target = Obj("HeliTarget2", null, -20, 25, 60).transform;
 		ai1.verticalDistance = 5;
 		ai1.maxMovementSpeed = 8;
 		ai1.enabled = false;
@@ -276,7 +280,7 @@ static class Scenes {
 		tank.enemyAudio = Sound("enemyAudio");
 
 		GameObject controller = Obj("HeliController");
-		GameObject heli = Heli("Heli", -30, 30, 80);
+		GameObject heli = Heli("Heli", -12, 12, 40);
 		heli.tag = "Metal";
 		Solid(heli, 2);
 		GameObject enemyHeli = Heli("EnemyHeliParent", 10, 20, 60);

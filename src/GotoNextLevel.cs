@@ -16,10 +16,10 @@ public class GotoNextLevel : MonoBehaviour {
 	private bool enemiesDied = false;
 
 	/// <summary>
-	/// Screen size is read once when the component is constructed, so a later resolution change
+	/// Screen size is read once when the component awakes, so a later resolution change
 	/// does not move the panel.
 	/// </summary>
-	public GotoNextLevel(){
+	void Awake(){
 		SW = Screen.width;
 		SH = Screen.height;
 	}

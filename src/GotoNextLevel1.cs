@@ -21,10 +21,10 @@ public class GotoNextLevel1 : MonoBehaviour {
 
 
 	/// <summary>
-	/// Screen size is captured at construction, so the panel layout does not follow later
+	/// Screen size is captured on Awake, so the panel layout does not follow later
 	/// resolution changes.
 	/// </summary>
-	public GotoNextLevel1(){
+	void Awake(){
 		SW = Screen.width;
 		SH = Screen.height;
 	}

@@ -28,9 +28,9 @@ public class HeliAI : MonoBehaviour {
 		// The offset is lowered by verticalDistance so the helicopter settles that far below the
 		// target.
 		moveAmount.y = moveAmount.y - verticalDistance;	
-		// Component-wise Min of the proportional step and the speed-capped step, for example
-		// (10,0,0) with speed 2 and dt 0.1 gives min(1, 0.2) = 0.2.
-		transform.position += Vector3.Min(moveAmount * Time.deltaTime,moveAmount.normalized * maxMovementSpeed * Time.deltaTime);
+		// The proportional step, no longer than the speed-capped step in any direction, for
+		// example (10,0,0) with speed 2 and dt 0.1 gives min(1, 0.2) = 0.2.
+		transform.position += Vector3.ClampMagnitude(moveAmount * Time.deltaTime,maxMovementSpeed * Time.deltaTime);
 	}
 
 	public virtual void heliReadyToFly(){

@@ -27,8 +27,8 @@ public class HeliAI1 : MonoBehaviour {
 	void Update () {
 		Vector3 moveAmount = target.position - transform.position;
 		moveAmount.y = moveAmount.y - verticalDistance;	
-		// Capped step; the Min is per axis, so negative components take the larger magnitude.
-		transform.position += Vector3.Min(moveAmount * Time.deltaTime,moveAmount.normalized * maxMovementSpeed * Time.deltaTime);
+		// Capped step, whatever the direction.
+		transform.position += Vector3.ClampMagnitude(moveAmount * Time.deltaTime,maxMovementSpeed * Time.deltaTime);
 	}
 
 	public virtual void heliReadyToFly(){

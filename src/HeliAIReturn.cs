@@ -21,7 +21,7 @@ public class HeliAIReturn : MonoBehaviour {
 	void Update () {
 		Vector3 moveAmount = target.position - transform.position;
 		moveAmount.y = moveAmount.y + verticalDistance;	
-		transform.position += Vector3.Min(moveAmount * Time.deltaTime,moveAmount.normalized * maxMovementSpeed * Time.deltaTime);
+		transform.position += Vector3.ClampMagnitude(moveAmount * Time.deltaTime,maxMovementSpeed * Time.deltaTime);
 		// Clears only HeliAI's flag, every frame; HeliAI1's flag is left untouched.
 		HeliAI.heliEnemiesJumpOut=false;		
 	}

@@ -12,9 +12,11 @@ public class MIniTanksBulletCollision : MonoBehaviour {
 		{
 			isDrawBloodTexture = true;
 			PlayerProperties.playerHealth=PlayerProperties.playerHealth-2f;
-			// Destroying this object cancels its pending Invokes, so falsify may never run.
-			Destroy(this.gameObject);
+			// The shell stops hitting at once but goes only with falsify, which its destruction
+			// would cancel.
+			collider.enabled = false;
 			Invoke("falsify",0.2f);	
+			Destroy(this.gameObject, 0.2f);
 		}
 		else
 		Destroy(this.gameObject);

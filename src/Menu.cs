@@ -40,10 +40,10 @@ public class Menu : MonoBehaviour {
 	public GameObject MenuAudio;
 	
 	/// <summary>
-	/// Layout values are taken from the screen size at construction. The try-me rect is a square of
+	/// Layout values are taken from the screen size on Awake. The try-me rect is a square of
 	/// 25.6% of the screen height, placed in the bottom-left corner.
 	/// </summary>
-	public Menu(){
+	void Awake(){
 		
 		SW = Screen.width;
 		SH = Screen.height;
@@ -87,12 +87,12 @@ public class Menu : MonoBehaviour {
 		// Escape toggles between the menu and the quit dialog.
 		if(Input.GetKeyDown(KeyCode.Escape))
 			isQuit = !isQuit;
-		// The music preference sets AudioListener.volume, which scales all audio in the scene,
-		// sound effects included.
+		// The music preference turns the menu's music object on or off; sound effects keep to
+		// their own setting.
 		if(PlayerPrefs.GetString("MusicOn") == "True")
-			AudioListener.volume = 1;
+			MenuAudio.SetActive(true);
 		if(PlayerPrefs.GetString("MusicOn") == "False")
-			AudioListener.volume = 0;
+			MenuAudio.SetActive(false);
 	}
 	
 	// GUI for Menu Screen

@@ -35,10 +35,11 @@ public class PlayButton : MonoBehaviour {
         }
         
         /// <summary>
-        /// Captures screen size once at construction; SW and SH do not follow later resolution or
-        /// orientation changes, while rects using Screen.width/height directly do.
+        /// Captures screen size once on Awake, as the engine allows no Screen call in a constructor;
+        /// SW and SH do not follow later resolution or orientation changes, while rects using
+        /// Screen.width/height directly do.
         /// </summary>
-        public PlayButton (): base () {      
+        public virtual void Awake () {      
          SW = Screen.width;
         SH = Screen.height;       
       	istexTryMe = true;
@@ -127,8 +128,8 @@ public class PlayButton : MonoBehaviour {
                             }
 
                         } else if (GUI.Button(new Rect(SW * 0.16f, SH * 0.63f, SW * 0.13f, SH * 0.12f), musicOffText, mySkin.customStyles[2])) {
-						// Plays a click when switching back on, without checking the sound flag.
-						GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);
+						// Plays a click when switching back on, while sound is on.
+						if (PlayerPrefs.GetString("SoundOn") == "True") GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);
                             PlayerPrefs.SetString("MusicOn","True");
 						           PlayerPrefs.Save();
                         }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
+using System.Collections.Generic;
 
 [System.Serializable]
 [RequireComponent(typeof(CharacterController))]
@@ -113,6 +114,9 @@ public class PlayerFire : MonoBehaviour {
     public float speed = 0.8f;
     
     public int enemyPower = 2;
+    
+    // The hits left on each enemy hit so far; enemyPower holds those of the one hit now.
+    private Dictionary<Collider, int> enemiesPower = new Dictionary<Collider, int>();
     
     public int playerGunBurst = 30;
     
@@ -237,13 +241,13 @@ public class PlayerFire : MonoBehaviour {
     public AnimationClip hit2 = null;
     
     /// <summary>
-    /// Screen size is sampled once at construction. Every layout Rect below is computed from these,
+    /// Screen size is sampled once in Start. Every layout Rect below is computed from these,
     /// so a resolution or orientation change after load is not followed, except where OnGUI reads
     /// Screen.width directly.
     /// </summary>
-    private float SW = Screen.width;
+    private float SW;
     
-    private float SH = Screen.height;
+    private float SH;
     
     public Texture gameOver;
     
@@ -342,6 +346,8 @@ public class PlayerFire : MonoBehaviour {
     
     public virtual void Start()
     {
+        SW = Screen.width;
+        SH = Screen.height;
         stage = 1;
         isSnipper = false;
         counterRL = 8;
@@ -556,10 +562,10 @@ public class PlayerFire : MonoBehaviour {
         guiSkin.customStyles[0].fontSize = (Screen.width / 10);
         if (GUI.Button(new Rect((SW * 0.32f),(SH * 0.456f),(SW * 0.1f),(SH * 0.07f)), string.Empty,  guiSkin.customStyles[0] ))
         {
-            // Pausing muted the listener, so resume restores full volume.
-            AudioListener.volume = 1f;
+            // Pausing muted the listener, so resume restores full volume while sound is on.
             if (PlayerPrefs.GetString("SoundOn") == "True")
             {
+                AudioListener.volume = 1f;
                 audio.PlayOneShot(buttonClick,2);
             }
             isPause = false;
@@ -567,9 +573,9 @@ public class PlayerFire : MonoBehaviour {
         }
         if (GUI.Button(new Rect((SW * 0.439f),(SH * 0.456f),(SW * 0.1f),(SH * 0.07f)), string.Empty,  guiSkin.customStyles[1] ))
         {
-            AudioListener.volume = 1f;
             if (PlayerPrefs.GetString("SoundOn") == "True")
             {
+                AudioListener.volume = 1f;
                 audio.PlayOneShot(buttonClick,2);
             }
             StartCoroutine(Load());
@@ -806,9 +812,8 @@ public class PlayerFire : MonoBehaviour {
         }
         if ((SelWeapon == WEAPON_TT))
         {
-            // This writes the pistol's half-second delay into DFireTime, but the pistol guard
-            // checks DtimeReload, not DFireTime.
-            DFireTime = (int)(Time.time + .5f);
+            // The pistol's half-second delay goes into its own timer, not the rocket's DFireTime.
+            DtimeReload = (int)(Time.time + .5f);
             if ((DplayerGunBurst > 0))
             {
                 SPlayerProperties.GunTT.animation.Play("TTFire");
@@ -928,24 +933,30 @@ public class PlayerFire : MonoBehaviour {
     
     /// <summary>
     /// This casts a ray through the centre of the main camera's viewport and reacts to the tag of
-    /// the first collider hit. Nothing happens if the ray hits nothing. hit is a shared field that
-    /// the Hit* handlers read, so a later shot can overwrite it while a delayed branch below is
-    /// waiting.
+    /// the first collider hit. Nothing happens if the ray hits nothing. This shot's hit is kept in
+    /// its own local, so a later shot cannot change it while a delayed branch below is waiting;
+    /// the Hit* handlers read the shared field, which is set from it.
     /// </summary>
     public virtual IEnumerator checkHit()
     {
         GameObject effect = default(GameObject);
+        RaycastHit hit;
     
         Ray ray = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0));
         if (!Physics.Raycast(ray, out hit))
         {
             yield break; 
         }
+        this.hit = hit;
         if ((SelWeapon == WEAPON_TT || SelWeapon == WEAPON_GUN))
         {
             Debug.DrawLine(transform.position,hit.point,Color.red);
             print(hit.collider.tag);
             string hitTag = hit.collider.tag;
+            if (!enemiesPower.TryGetValue(hit.collider, out enemyPower))
+            {
+                enemyPower = 2;
+            }
             switch (hitTag)
             {
                 case "StaticEnemyRifle":
@@ -973,12 +984,10 @@ public class PlayerFire : MonoBehaviour {
                     HitSniperEnemy();
                     break;
                 }
-                // Only this tag adds to counterDied2, and it adds on every hit, including hits
-                // that don't kill. Each kill needs two hits (enemyPower), so a kill counts twice.
+                // Only this tag adds to counterDied2, once a kill.
                 case "levelenemy":
                 {
                     levelenENEMY();
-                    counterDied2++;
                     break;
                 }
                 case "Metal":
@@ -1036,6 +1045,7 @@ public class PlayerFire : MonoBehaviour {
                     break;
                 }
             }
+            enemiesPower[hit.collider] = enemyPower;
         }
         if ((SelWeapon == WEAPON_RL))
         {
@@ -1045,10 +1055,9 @@ public class PlayerFire : MonoBehaviour {
             {
                 case "drum":
                 {
-                    // Three effects are spawned for a bigger blast. Only the last one is stored in
-                    // effect and given a timed Destroy; the other two are left in the scene.
-                    effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
-                    effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
+                    // Three effects are spawned for a bigger blast, each with its own timed Destroy.
+                    Destroy(Instantiate(drumexplosion, hit.point, transform.rotation), 2);
+                    Destroy(Instantiate(drumexplosion, hit.point, transform.rotation), 2);
                     effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
                     PlayAudioClip(explosionSound,drumexplosion.transform.position,1f,50f);
                     bullet.gameObject.SetActive(false);
@@ -1062,8 +1071,8 @@ public class PlayerFire : MonoBehaviour {
                     // effects.
                     yield return new WaitForSeconds(1);
                     bullet.gameObject.SetActive(false);
-                    effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
-                    effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
+                    Destroy(Instantiate(drumexplosion, hit.point, transform.rotation), 10);
+                    Destroy(Instantiate(drumexplosion, hit.point, transform.rotation), 10);
                     effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
                     PlayAudioClip(explosionSound,drumexplosion.transform.position,1f,50f);
                     Destroy(effect, 10);
@@ -1072,8 +1081,8 @@ public class PlayerFire : MonoBehaviour {
                 case "SniperEnemy":
                 {
                     yield return new WaitForSeconds(1);
-                    effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
-                    effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
+                    Destroy(Instantiate(drumexplosion, hit.point, transform.rotation), 10);
+                    Destroy(Instantiate(drumexplosion, hit.point, transform.rotation), 10);
                     effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
                     PlayAudioClip(explosionSound,drumexplosion.transform.position,1f,50f);
                     bullet.gameObject.SetActive(false);
@@ -1086,15 +1095,15 @@ public class PlayerFire : MonoBehaviour {
                     // The staggered waits spread the three explosions over about 2.5 s before the
                     // smoke appears. The tagged object is removed 12.3 s after that.
                     yield return new WaitForSeconds(1);
-                    effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
+                    Destroy(Instantiate(drumexplosion, hit.point, transform.rotation), 10);
                     yield return new WaitForSeconds(0.5f);
-                    effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
+                    Destroy(Instantiate(drumexplosion, hit.point, transform.rotation), 10);
                     yield return new WaitForSeconds(0.5f);
-                    effect = (GameObject)Instantiate(drumexplosion, hit.point, transform.rotation);
+                    Destroy(Instantiate(drumexplosion, hit.point, transform.rotation), 10);
                     yield return new WaitForSeconds(0.5f);
-                    effect = (GameObject)Instantiate(prefabBuildingSmoke, hit.point, transform.rotation);
-                    effect = (GameObject)Instantiate(prefabBuildingSmoke, hit.point, transform.rotation);
-                    effect = (GameObject)Instantiate(prefabBuildingSmoke, hit.point, transform.rotation);
+                    Destroy(Instantiate(prefabBuildingSmoke, hit.point, transform.rotation), 10);
+                    Destroy(Instantiate(prefabBuildingSmoke, hit.point, transform.rotation), 10);
+                    Destroy(Instantiate(prefabBuildingSmoke, hit.point, transform.rotation), 10);
                     effect = (GameObject)Instantiate(prefabBuildingSmoke, hit.point, transform.rotation);
                     PlayAudioClip(explosionSound,drumexplosion.transform.position,1f,50f);
                     Destroy(effect, 10);
@@ -1140,9 +1149,9 @@ public class PlayerFire : MonoBehaviour {
     }
     
     /// <summary>
-    /// This hit handler is shared by rifle and patrol enemies. enemyPower is one counter shared by
-    /// all enemies and reset to 2 after each kill, so two hits kill, but they can land on different
-    /// enemies.
+    /// This hit handler is shared by rifle and patrol enemies. enemyPower holds the hits left on
+    /// the enemy hit now, each enemy keeping its own, and is reset to 2 after each kill, so two hits
+    /// on the same enemy kill it.
     /// </summary>
     public virtual void HitStaticEnemyRifle()
     {
@@ -1154,27 +1163,23 @@ public class PlayerFire : MonoBehaviour {
         if ((enemyPower == 0))
         {
             hit.collider.enabled = false;
-            // If this object's AudioSource is busy, the kill exits here. No score is given, the
-            // body is not removed, and enemyPower stays at 0, so the next hit takes it to -1 and
-            // never equals 0 again.
-            if (audio.isPlaying)
+            // If this object's AudioSource is busy, the death cry is left out; the kill goes on.
+            if (!audio.isPlaying)
             {
-                return; 
+                audio.clip = enemyDie1[UnityEngine.Random.Range(0, enemyDie1.Length)];
+                AudioSource.PlayClipAtPoint(audio.clip,Camera.main.transform.position);
             }
-            audio.clip = enemyDie1[UnityEngine.Random.Range(0, enemyDie1.Length)];
-            AudioSource.PlayClipAtPoint(audio.clip,Camera.main.transform.position);
             score += 10;
             // Random.Range with ints excludes the upper bound, so this is 0 or 1 and picks one of
             // the two death animations with equal chance.
             int i = UnityEngine.Random.Range(0, 2);
             if ((i == 1))
             {
-                if (audio.isPlaying)
+                if (!audio.isPlaying)
                 {
-                    return; 
+                    audio.clip = enemyDie1[UnityEngine.Random.Range(0, enemyDie1.Length)];
+                    AudioSource.PlayClipAtPoint(audio.clip,Camera.main.transform.position);
                 }
-                audio.clip = enemyDie1[UnityEngine.Random.Range(0, enemyDie1.Length)];
-                AudioSource.PlayClipAtPoint(audio.clip,Camera.main.transform.position);
                 // The destroy delays (2.3 s and 3.55 s) let the matching death animation play out
                 // before the body is removed.
                 hit.collider.gameObject.animation["Daying_on_back"].layer = 3;
@@ -1203,6 +1208,8 @@ public class PlayerFire : MonoBehaviour {
         enemyPower--;
         if ((enemyPower == 0))
         {
+            // As in the rifle handler, later rays pass through the dying body.
+            hit.collider.enabled = false;
             score += 10;
             int i = UnityEngine.Random.Range(0, 2);
             if ((i == 1))
@@ -1235,6 +1242,7 @@ public class PlayerFire : MonoBehaviour {
         enemyPower--;
         if ((enemyPower == 0))
         {
+            hit.collider.enabled = false;
             score += 10;
             hit.collider.gameObject.animation["Daying_lying"].layer = 3;
             hit.collider.animation["Daying_lying"].speed = 0.2f;
@@ -1252,14 +1260,12 @@ public class PlayerFire : MonoBehaviour {
         enemyPower--;
         if ((enemyPower == 0))
         {
-            // The same busy-audio early exit as the rifle handler, so enemyPower can get stuck
-            // below 0 here too.
-            if (audio.isPlaying)
+            // As in the rifle handler, busy audio leaves out only the death cry.
+            if (!audio.isPlaying)
             {
-                return; 
+                int i = UnityEngine.Random.Range(0, enemyDie1.Length);
+                audio.PlayOneShot(enemyDie1[i]);
             }
-            int i = UnityEngine.Random.Range(0, enemyDie1.Length);
-            audio.PlayOneShot(enemyDie1[i]);
             score += 10;
             PlayAudioClip(enemyDie2,hit.point,1f,15f);
             // Destroy is deferred until the end of the frame, so hit.collider is still readable
@@ -1280,6 +1286,7 @@ public class PlayerFire : MonoBehaviour {
         if ((enemyPower == 0))
         {
             score += 10;
+            counterDied2++;
             PlayAudioClip(enemyDie2,hit.point,1f,15f);
             Destroy(hit.collider.gameObject);
             GameObject effect1 = (GameObject)Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation);

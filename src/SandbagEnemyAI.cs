@@ -115,14 +115,14 @@ public class SandbagEnemyAI : MonoBehaviour {
 					if((!model.animation.IsPlaying("Daying_on_belt"))||(!model.animation.IsPlaying("Daying_on_back"))||(!model.animation.IsPlaying("MG_Die_on_back"))||(!model.animation.IsPlaying("MG_Die_on_back")))
 						rigidbody.constraints = RigidbodyConstraints.FreezeRotationX|RigidbodyConstraints.FreezeRotationZ; 
 					
-					if(model.animation.IsPlaying("Daying_on_belt")||model.animation.IsPlaying("Daying_on_back")||model.animation.IsPlaying("MG_Die_on_back")||model.animation.IsPlaying("MG_Die_on_back"))
+					if(model.animation.IsPlaying("Daying_on_belt")||model.animation.IsPlaying("Daying_on_back")||model.animation.IsPlaying("MG_Die_on_back")||model.animation.IsPlaying("MG_Die_on_belt"))
 						rigidbody.constraints = RigidbodyConstraints.FreezePosition|RigidbodyConstraints.FreezeRotation;
 					
 					damageGO.SetActive(false);
 					
 					if(Vector3.Distance(_me.position, player.position) > attackDist){
 						
-						if(!model.animation.IsPlaying("Daying_on_belt")&&!model.animation.IsPlaying("Daying_on_back")&&!model.animation.IsPlaying("MG_Die_on_back")&&!model.animation.IsPlaying("MG_Die_on_back")){
+						if(!model.animation.IsPlaying("Daying_on_belt")&&!model.animation.IsPlaying("Daying_on_back")&&!model.animation.IsPlaying("MG_Die_on_back")&&!model.animation.IsPlaying("MG_Die_on_belt")){
 							
 							model.animation.Stop(attackAnim.name);
 							
@@ -151,7 +151,7 @@ public class SandbagEnemyAI : MonoBehaviour {
 						
 					}else if(Vector3.Distance(_me.position, player.position) <= attackDist) {
 						localSpeed = 0;
-						if(model.animation.IsPlaying("Daying_on_belt")||model.animation.IsPlaying("Daying_on_back")||model.animation.IsPlaying("MG_Die_on_back")||model.animation.IsPlaying("MG_Die_on_back"))
+						if(model.animation.IsPlaying("Daying_on_belt")||model.animation.IsPlaying("Daying_on_back")||model.animation.IsPlaying("MG_Die_on_back")||model.animation.IsPlaying("MG_Die_on_belt"))
 							model.animation.Stop(attackAnim.name);
 						
 						Attack();
@@ -186,14 +186,13 @@ public class SandbagEnemyAI : MonoBehaviour {
 
 	public virtual void Attack(){
 
+		// A dying or hit enemy neither fires nor attacks.
+		if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("MG_Die_on_belt") || model.animation.IsPlaying("hit1"))
+			return;
 			// Burst cooldown; stopMiniTankFireing is an int, so the pause is truncated to whole
 			// seconds.
 			if( Time.time > stopMiniTankFireing)
 				Invoke("BulletFire",0);			
-
-		// Firing happens before this early return, so a dying or hit enemy can still shoot.
-		if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("hit1"))
-			return;
 			model.animation.Play(attackAnim.name);
 			model.animation[attackAnim.name].layer = 1;
 		

@@ -15,10 +15,10 @@ public class levelselection : MonoBehaviour {
 	private float SH;
 	
 	/// <summary>
-	/// The screen size is captured once, at construction. The layout uses fractions of it, so a
+	/// The screen size is captured once, on Awake. The layout uses fractions of it, so a
 	/// 1280-wide screen puts the second column at 0.37*1280 = 473.6 px.
 	/// </summary>
-	public levelselection(){
+	void Awake(){
 		SW = Screen.width;
 		SH = Screen.height;	
 	}

@@ -14,6 +14,7 @@ public class EnemyTests {
 		Assert.Equal(970, PlayerProperties.playerHealth);
 		Assert.Contains("texture clockFG 151,71 188x-18", shown);
 		Assert.Equal(0, Play.Times(Host.Run("wait 2.4"), "created Shell(Clone)"));
+		Assert.False(MIniTanksBulletCollision.isDrawBloodTexture);
 		Assert.InRange(Play.Times(Host.Run("wait 1"), "created Shell(Clone)"), 4, 6);
 	}
 
@@ -40,6 +41,10 @@ public class EnemyTests {
 		Assert.True(soldier.animation.IsPlaying("attack"));
 		Assert.True(Play.Times(shown, "sound zombieAttack1") + Play.Times(shown, "sound zombieAttack2") > 0);
 		Assert.True(Play.Times(shown, "created Shell(Clone)") > 15);
+		Play.From(1, "wait 24", "hold F 1.5");
+		Assert.False(GameObject.Find("Soldier1").animation.IsPlaying("attack"));
+		Assert.False(GameObject.Find("Soldier2").animation.IsPlaying("attack"));
+		Assert.Equal(0, Play.Times(Host.Run("wait 1"), "created Shell(Clone)"));
 	}
 
 	[Fact]

@@ -35,13 +35,16 @@ public class HelicopterTests {
 		Host.Run("wait 1");
 		Assert.InRange(heli.position.x - start.x, 4.5f, 5f);
 		Assert.InRange(heli.position.z - start.z, 5.8f, 6.3f);
+		Assert.InRange(start.y - heli.position.y, 1.1f, 1.3f);
 		Host.Run("wait 7.9");
 		Assert.InRange(Vector3.Distance(heli.position, new Vector3(0, 20, 30)), 0, 1.5f);
 		Host.Run("wait 1.1");
 		Assert.False(HeliAI.heliArrival);
 		Assert.True(HeliAIReturn.heliDepart);
 		Assert.False(HeliAI.heliEnemiesJumpOut);
+		Vector3 at = heli.position;
 		Host.Run("wait 1");
+		Assert.InRange(Vector3.Distance(at, heli.position), 7.5f, 8.1f);
 		Assert.True(HeliAI.heliEnemiesJumpOut);
 		Assert.True(HeliAI1.heliArrival);
 		Assert.False(HeliAI1.heliEnemiesJumpOut);
@@ -62,6 +65,8 @@ public class HelicopterTests {
 		Assert.Contains("shown EnemyHeliParent", Host.Run("wait 11.5"));
 		Assert.False(heli.GetComponent<HeliAI>().enabled);
 		Assert.True(heli.GetComponent<HeliAIReturn>().enabled);
+		Vector3 away = heli.transform.position - new Vector3(0, 0, 16), course = new Vector3(-60, 40, 134);
+		Assert.InRange(Vector3.Distance(away.normalized, course.normalized), 0, 0.05f);
 		Host.Run("wait 30");
 		Assert.InRange(Vector3.Distance(heli.transform.position, new Vector3(-60, 40, 150)), 0, 1.5f);
 	}

@@ -59,10 +59,10 @@ public class MenuTests {
 	[Fact]
 	public void MenuTogglesSoundMoreAppsOpensStoreSearchAndQuitDialog() {
 		Play.From(5);
-		Assert.Contains("listener volume 0", Host.Run("click 260 150"));
+		Assert.Contains("hidden MenuMusic", Host.Run("click 260 150"));
 		Assert.Contains("button \"Sound_Off_Btn\"", Host.Run("click 80 150"));
-		string shown = Play.From(5, "click 260 600");
-		Assert.Contains("sound buttonClick", shown);
+		string shown = Play.From(5, "click 260 150", "click 260 600");
+		Assert.Equal(1, Play.Times(shown, "sound buttonClick"));
 		Assert.Contains("url opened https://play.google.com/store/search?q=drasadex&c=apps", shown);
 		Assert.Contains("sound buttonClick", Host.Run("click 80 600"));
 		Assert.Contains("texture texQuit", Host.Run("press Escape"));

@@ -66,7 +66,11 @@ public class PlayerTests {
 		Assert.Contains("label \"Score : 10\"", shown);
 		Assert.True(GameObject.Find("Soldier3").animation.isPlaying);
 		Assert.Contains("destroyed Soldier3", Host.Run("wait 4"));
+		Assert.Contains("label \"Score : 10\"", Play.From(2, "wait 8", "click 100 450", "press F", "wait 0.2", "press F"));
+		Assert.Contains("label \"Score : 20\"", Play.From(1, "wait 24", "hold F 1.5"));
+		int levelEnemies = PlayerFire.counterDied2;
 		Assert.Contains("label \"Score : 60\"", Play.From(2, Play.ClearLevel2));
+		Assert.Equal(levelEnemies + 1, PlayerFire.counterDied2);
 	}
 
 	[Fact]

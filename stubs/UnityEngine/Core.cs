@@ -122,8 +122,8 @@ public class Component : Object {
 
 public class Behaviour : Component {
 	public bool enabled = true;
-	internal bool started;
-	internal override Object Copy() { var c = (Behaviour)base.Copy(); c.started = false; return c; }
+	internal bool awake, started;
+	internal override Object Copy() { var c = (Behaviour)base.Copy(); c.awake = c.started = false; return c; }
 }
 
 public class MonoBehaviour : Behaviour {
@@ -237,9 +237,11 @@ internal static class Engine {
 	}
 	static bool Running(Behaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
-	/// <summary>Start, Update, due invokes and coroutines, physics, OnGUI, destroys, then a pending LoadLevel.</summary>
+	/// <summary>Awake, Start, Update, due invokes and coroutines, physics, OnGUI, destroys, then a pending LoadLevel.</summary>
 	internal static void Frame() {
 		screen.Clear();
+		foreach (Behaviour b in Live())
+			if (!b.awake && b.gameObject.activeInHierarchy) { b.awake = true; Send(b, "Awake"); }
 		foreach (Behaviour b in Live())
 			if (!b.started && Running(b)) { b.started = true; Send(b, "Start"); }
 		foreach (Behaviour b in Live())

@@ -17,7 +17,7 @@ public struct Vector3 {
 	public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.n - b.n); }
 	public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.n * d); }
 	public static float Distance(Vector3 a, Vector3 b) { return N.Vector3.Distance(a.n, b.n); }
-	public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(N.Vector3.Min(a.n, b.n)); }
+	public static Vector3 ClampMagnitude(Vector3 vector, float maxLength) { float m = vector.magnitude; return m > maxLength ? vector * (maxLength / m) : vector; }
 	internal static float Dot(Vector3 a, Vector3 b) { return N.Vector3.Dot(a.n, b.n); }
 	public override string ToString() { return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x + 0f, y + 0f, z + 0f); }
 }

@@ -122,14 +122,15 @@ public class AudioSource : Behaviour {
 	public AudioClip clip;
 	public float volume = 1, minDistance = 1;
 	float playingUntil = -1;
-	public bool isPlaying { get { return clip && Time.time < playingUntil; } }
-	public void Play() {
-		if (!clip) return;
-		playingUntil = Time.time + clip.length;
+	/// <summary>True while a clip that it played, one-shots included, has not ended, as on the engine.</summary>
+	public bool isPlaying { get { return Time.time < playingUntil; } }
+	public void Play() { if (clip) Sound(clip); }
+	public void PlayOneShot(AudioClip clip) { Sound(clip); }
+	public void PlayOneShot(AudioClip clip, float volumeScale) { Sound(clip); }
+	void Sound(AudioClip clip) {
+		if (clip) playingUntil = Math.Max(playingUntil, Time.time + clip.length);
 		Played(clip);
 	}
-	public void PlayOneShot(AudioClip clip) { Played(clip); }
-	public void PlayOneShot(AudioClip clip, float volumeScale) { Played(clip); }
 	public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Played(clip); }
 	static void Played(AudioClip clip) {
 		if (clip) Engine.Event("sound " + clip.name + (AudioListener.volume == 0 ? " (listener muted)" : ""));
