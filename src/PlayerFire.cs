@@ -987,7 +987,7 @@ public class PlayerFire : MonoBehaviour {
                 // Only this tag adds to counterDied2, once a kill.
                 case "levelenemy":
                 {
-                    levelenENEMY();
+                    HitLevelEnemy();
                     break;
                 }
                 case "Metal":
@@ -1278,7 +1278,7 @@ public class PlayerFire : MonoBehaviour {
         }
     }
     
-    public virtual void levelenENEMY()
+    public virtual void HitLevelEnemy()
     {
         GameObject effect = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
         Destroy(effect, 2);
