@@ -15,7 +15,7 @@ public class MiniTankAI : MonoBehaviour {
 	public AudioClip enemyAudio;
 	public float attackDist ;
 	public Transform playerForDist;
-	private int stopMiniTankFireing = 0;
+	private int stopFiringUntil = 0;
 	private int countBullets = 0;
 	private bool isMachineFire = false;
 
@@ -39,7 +39,7 @@ public class MiniTankAI : MonoBehaviour {
       	transform.rotation = Quaternion.Euler (euler);
 
 		// A value cast to int truncates: a burst ending at Time.time 12.7 resumes only after 15.
-		if((Time.time <= stopMiniTankFireing )){
+		if((Time.time <= stopFiringUntil )){
 			return;
 		}
 		Invoke ("BulletFire" , 0);
@@ -67,7 +67,7 @@ public class MiniTankAI : MonoBehaviour {
 		// After 15 shots, firing pauses for about 3 seconds.
 		if(countBullets > 14){
 			countBullets = 0;
-			stopMiniTankFireing = (int)(3 + Time.time);
+			stopFiringUntil = (int)(3 + Time.time);
 			isMachineFire = false;
 		}
 	}

@@ -28,7 +28,7 @@ public class SandbagEnemyAI : MonoBehaviour {
 	private float nextFire = 0.0F;
 	private float fireRate=0.2f;
 	private float bulletSpeed = 10f;
-	int stopMiniTankFireing;
+	int stopFiringUntil;
 	int countBullets;
 	private bool isMachineFire;
 	public PlayerRotation SPlayerRotation;
@@ -189,9 +189,9 @@ public class SandbagEnemyAI : MonoBehaviour {
 		// A dying or hit enemy neither fires nor attacks.
 		if(model.animation.IsPlaying("Daying_on_belt") || model.animation.IsPlaying("Daying_on_back") || model.animation.IsPlaying("MG_Die_on_back") || model.animation.IsPlaying("MG_Die_on_belt") || model.animation.IsPlaying("hit1"))
 			return;
-			// Burst cooldown; stopMiniTankFireing is an int, so the pause is truncated to whole
+			// Burst cooldown; stopFiringUntil is an int, so the pause is truncated to whole
 			// seconds.
-			if( Time.time > stopMiniTankFireing)
+			if( Time.time > stopFiringUntil)
 				Invoke("BulletFire",0);			
 			model.animation.Play(attackAnim.name);
 			model.animation[attackAnim.name].layer = 1;
@@ -258,7 +258,7 @@ public class SandbagEnemyAI : MonoBehaviour {
 					// it may fire again after 15.
 					if(countBullets  > 14) {
 						countBullets = 0;		
-						stopMiniTankFireing =(int)(3+Time.time);
+						stopFiringUntil =(int)(3+Time.time);
 						isMachineFire = false;
 					}			
 				
