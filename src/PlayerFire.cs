@@ -186,7 +186,7 @@ public class PlayerFire : MonoBehaviour {
     [NonSerialized]
     public static bool istexFire = true;
     
-    private bool pauseAdds = false;
+    private bool pauseAds = false;
     
     public Texture snipper;
     
@@ -529,14 +529,14 @@ public class PlayerFire : MonoBehaviour {
         {
             DrawGamePlayGUI();
         }
-        // The pause ad loads once per scene, because pauseAdds is never reset here.
+        // The pause ad loads once per scene, because pauseAds is never reset here.
         if (isPause && !(PlayerProperties.playerHealth <= 0))
         {
             DrawPauseDialog();
-            if (!pauseAdds)
+            if (!pauseAds)
             {
                 loadDisplayAd();
-                pauseAdds = true;
+                pauseAds = true;
             }
         }
     }
