@@ -74,20 +74,20 @@ public class bullet : MonoBehaviour {
 		// The tank body is not hidden here; only effects and sound are spawned.
 		if(collision.gameObject.tag == "TankBody"){
 				ae.gameObject.SetActive(false);
-				GameObject posobj = Instantiate(prefebTankExplosion, transform.position, transform.rotation) as GameObject;
-				GameObject playTankFire = Instantiate(prefabTankFire ,transform.position, transform.rotation) as GameObject;
-				Destroy(posobj,3);
-				Destroy(playTankFire,10);		
+				GameObject tankExpl = Instantiate(prefebTankExplosion, transform.position, transform.rotation) as GameObject;
+				GameObject tankFire = Instantiate(prefabTankFire ,transform.position, transform.rotation) as GameObject;
+				Destroy(tankExpl,3);
+				Destroy(tankFire,10);		
 				if(PlayerPrefs.GetString("SoundOn") == "True")
 					PlayAudioClip(explosionSound, transform.position, 1);
 		}
 		if(collision.gameObject.tag == "Building"){
 				ae.gameObject.SetActive(false);
-				GameObject posobj = Instantiate(prefebTankExplosion, transform.position, transform.rotation) as GameObject;
+				GameObject tankExpl = Instantiate(prefebTankExplosion, transform.position, transform.rotation) as GameObject;
 				// The fire is spawned 0.5 units along negative world X from the impact point.
-				GameObject playTankFire = Instantiate(prefabTankFire ,transform.position - new Vector3(0.5f,0,0), transform.rotation) as GameObject;
-				Destroy(posobj,3);
-				Destroy(playTankFire,10);		
+				GameObject tankFire = Instantiate(prefabTankFire ,transform.position - new Vector3(0.5f,0,0), transform.rotation) as GameObject;
+				Destroy(tankExpl,3);
+				Destroy(tankFire,10);		
 				if(PlayerPrefs.GetString("SoundOn") == "True")
 					PlayAudioClip(explosionSound, transform.position, 1);
 		}
@@ -98,15 +98,15 @@ public class bullet : MonoBehaviour {
 		        // Enemies are destroyed outright, unlike containers and drums, which are only
 		        // deactivated.
 		        Destroy(collision.gameObject);
-			    GameObject posobj = Instantiate(prefebTankExplosion, transform.position, transform.rotation) as GameObject;
-				Destroy(posobj,3);
+			    GameObject tankExpl = Instantiate(prefebTankExplosion, transform.position, transform.rotation) as GameObject;
+				Destroy(tankExpl,3);
 				if(PlayerPrefs.GetString("SoundOn") == "True")
 					PlayAudioClip(explosionSound, transform.position, 1);
 		}
 		if(collision.gameObject.tag == "Concrete" || collision.gameObject.tag == "Plane"){
 			ae.gameObject.SetActive(false);
-			GameObject posobj = Instantiate(prefebTankExplosion, transform.position, transform.rotation) as GameObject;
-			Destroy(posobj,3);
+			GameObject tankExpl = Instantiate(prefebTankExplosion, transform.position, transform.rotation) as GameObject;
+			Destroy(tankExpl,3);
 			if(PlayerPrefs.GetString("SoundOn") == "True")
 				PlayAudioClip(explosionSound, transform.position, 1);
 		}
