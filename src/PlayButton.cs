@@ -53,7 +53,7 @@ public class PlayButton : MonoBehaviour {
        // becomes "True", so music and sound default to on.
        if(PlayerPrefs.GetString("MusicOn") == "False"){
 			       
-				PlayerPrefs.SetString("MusicOn","False"); ;
+				PlayerPrefs.SetString("MusicOn","False");
 						           PlayerPrefs.Save();  
 						           }
 						           else {PlayerPrefs.SetString("MusicOn","True");

@@ -366,7 +366,7 @@ public class PlayerFire : MonoBehaviour {
         loadResources();
         tankHealth = 0;
         startTime = 10f;
-        clockFGMaxWidth = (float)clockFG.width;
+        clockFGMaxWidth = clockFG.width;
         currentHealth = 100;
         btnHealthWidth = (int)(SH * 0.332f);
         btnHealthHeight = (int)(SH * 0.043f);
@@ -1131,7 +1131,7 @@ public class PlayerFire : MonoBehaviour {
                 }
                 case "TankBody":
                 {
-                    GameObject buildingSmoke = (GameObject)Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+                    Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
                     Destroy(hit.collider.gameObject, 5f);
                     HitTank();
                     break;
@@ -1289,7 +1289,7 @@ public class PlayerFire : MonoBehaviour {
             counterDied2++;
             PlayAudioClip(enemyDie2,hit.point,1f,15f);
             Destroy(hit.collider.gameObject);
-            GameObject effect1 = (GameObject)Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation);
+            Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation);
             damageGO.SetActive(false);
             enemyPower = 2;
         }
@@ -1301,8 +1301,8 @@ public class PlayerFire : MonoBehaviour {
     
     public virtual void BuildingFire()
     {
-        GameObject buildingSmoke = (GameObject)Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
-        GameObject buildingFire = (GameObject)Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
+        Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+        Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
     }
     
     public virtual void ActivateNextZombiesCollection()
@@ -1348,8 +1348,7 @@ public class PlayerFire : MonoBehaviour {
     /// </summary>
     public virtual AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume, float distance)
     {
-        const string audioName = "One shot audio";
-        GameObject go = new GameObject(audioName);
+        GameObject go = new GameObject("One shot audio");
         go.transform.position = position;
         AudioSource source = (AudioSource)go.AddComponent(typeof(AudioSource));
         source.clip = clip;

@@ -139,7 +139,7 @@ public class SandbagEnemyAI : MonoBehaviour {
 							model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position),Time.deltaTime*9);				
 							model.eulerAngles = new Vector3(0,model.eulerAngles.y,0);
 							Vector3 forward = model.TransformDirection(0,0,localSpeed);
-							rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y , rigidbody.position.z) + forward * Time.deltaTime );
+							rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime );
 							// Flag stops a new Invoke from being queued every frame.
 							if(!isZombieRun) {
 								isZombieRun = true;
@@ -200,7 +200,7 @@ public class SandbagEnemyAI : MonoBehaviour {
 				model.eulerAngles = new Vector3(0,model.eulerAngles.y,0);
 				// localSpeed was set to 0 by the caller, so this move is zero.
 				Vector3 forward = model.TransformDirection(0,0,localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y , rigidbody.position.z) + forward * Time.deltaTime );
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime );
 				isZombieRun = false;
 				// Limits attack sounds to one per second.
 				if(!isZombieHit) {
